@@ -66,7 +66,7 @@ public class TreeVisualizer : MonoBehaviour
     private float nodeWidth = 100f;
     private float nodeHeight = 10f;
 
-    private void VisualizeTree(TreeNode node, Vector3 position, float horizontalSpacing, double threshould)
+    private void VisualizeTree(TreeNode node, Vector3 position, float horizontalSpacing, double threshold)
     {
         // ötelemeleri bulma        
         GameObject newNode = Instantiate(treeNodePrefab, position, Quaternion.identity);
@@ -114,11 +114,11 @@ public class TreeVisualizer : MonoBehaviour
             DrawLine(position, leftChildPosition);
             if (node.Height <= 5)
             {
-                DrawText(text, "<" + threshould.ToString("F2"));
+                DrawText(text, "<" + threshold.ToString("F2"));
             }
             else
             {
-                DrawText(text, threshould.ToString("F2"));
+                DrawText(text, threshold.ToString("F2"));
             }
         }
 
@@ -131,7 +131,7 @@ public class TreeVisualizer : MonoBehaviour
             if (node.Height <= 5)
             {
                 Vector3 text = (position + rightChildPosition) / 2;
-                DrawText(text, ">" + threshould.ToString("F2"));
+                DrawText(text, ">" + threshold.ToString("F2"));
             }
             DrawLine(position, rightChildPosition);
         }
