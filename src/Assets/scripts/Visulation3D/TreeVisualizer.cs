@@ -94,10 +94,10 @@ public class TreeVisualizer : MonoBehaviour
             Debug.Log("Height : " + node.Height + "    value :" + (horizontalSpacing / value));
             yukseklik++;
         }
-        float newhorizontalSpacing = -(nodeHeight - (float)Math.Sqrt(((node.Height + 1) * 0.5f)));
+        float verticalSpacing = -(nodeHeight - (float)Math.Sqrt((node.Height + 1) * 0.5f));
         if (node.Left != null)
         {
-            Vector3 leftChildPosition = position + new Vector3(-horizontalSpacing, newhorizontalSpacing, 0);
+            Vector3 leftChildPosition = position + new Vector3(-horizontalSpacing, verticalSpacing, 0);
             VisualizeTree(node.Left, leftChildPosition, horizontalSpacing / value, node.Left.Threshold);
             DrawLine(position, leftChildPosition);
             Vector3 text;
@@ -125,7 +125,7 @@ public class TreeVisualizer : MonoBehaviour
 
         if (node.Right != null)
         {
-            Vector3 rightChildPosition = position + new Vector3(horizontalSpacing, newhorizontalSpacing, 0);
+            Vector3 rightChildPosition = position + new Vector3(horizontalSpacing, verticalSpacing, 0);
             VisualizeTree(node.Right, rightChildPosition, horizontalSpacing / value, node.Right.Threshold);
             DrawLine(position, rightChildPosition);
             if (node.Height <= 5)
