@@ -100,25 +100,25 @@ public class TreeVisualizer : MonoBehaviour
             Vector3 leftChildPosition = position + new Vector3(-horizontalSpacing, verticalSpacing, 0);
             VisualizeTree(node.Left, leftChildPosition, horizontalSpacing / value, node.Left.Threshold);
             DrawLine(position, leftChildPosition);
-            Vector3 text;
+            Vector3 textPosition;
 
             if (node.Height <= 5)
             {
-                text = (position + leftChildPosition) / 2;
+                textPosition = (position + leftChildPosition) / 2;
             }
             else
             {
-                text = position - new Vector3(0, 2, 0);
+                textPosition = position - new Vector3(0, 2, 0);
             }
 
             DrawLine(position, leftChildPosition);
             if (node.Height <= 5)
             {
-                DrawText(text, "<" + threshold.ToString("F2"));
+                DrawText(textPosition, "<" + threshold.ToString("F2"));
             }
             else
             {
-                DrawText(text, threshold.ToString("F2"));
+                DrawText(textPosition, threshold.ToString("F2"));
             }
         }
 
@@ -130,8 +130,8 @@ public class TreeVisualizer : MonoBehaviour
             DrawLine(position, rightChildPosition);
             if (node.Height <= 5)
             {
-                Vector3 text = (position + rightChildPosition) / 2;
-                DrawText(text, ">" + threshold.ToString("F2"));
+                Vector3 textPosition = (position + rightChildPosition) / 2;
+                DrawText(textPosition, ">" + threshold.ToString("F2"));
             }
             DrawLine(position, rightChildPosition);
         }
