@@ -71,34 +71,34 @@ public class TreeVisualizer : MonoBehaviour
         // ötelemeleri bulma        
         GameObject newNode = Instantiate(treeNodePrefab, position, Quaternion.identity);
         newNode.GetComponent<TreeVisualNode>().Initialize(node);
-        float value;
+        float spacingDivisor;
         if (node.Height == 0)
         {
-            value = (float)Math.Sqrt(((node.Height + 1) * 3f));
+            spacingDivisor = (float)Math.Sqrt((node.Height + 1) * 3f);
         }
         else if (node.Height == 1)
         {
-            value = (float)Math.Sqrt((node.Height)) * 2.5f;
+            spacingDivisor = (float)Math.Sqrt(node.Height) * 2.5f;
         }
         else if (node.Height == 2)
         {
-            value = (float)Math.Sqrt(((node.Height + 1) * 0.5f)) * 1.7f;
+            spacingDivisor = (float)Math.Sqrt((node.Height + 1) * 0.5f) * 1.7f;
         }
         else
         {
-            value = (float)Math.Sqrt((((node.Height + 1)) * 0.35));
+            spacingDivisor = (float)Math.Sqrt((node.Height + 1) * 0.35);
         }
 
         if (yukseklik == node.Height)
         {
-            Debug.Log("Height : " + node.Height + "    value :" + (horizontalSpacing / value));
+            Debug.Log("Height : " + node.Height + "    value :" + (horizontalSpacing / spacingDivisor));
             yukseklik++;
         }
         float verticalSpacing = -(nodeHeight - (float)Math.Sqrt((node.Height + 1) * 0.5f));
         if (node.Left != null)
         {
             Vector3 leftChildPosition = position + new Vector3(-horizontalSpacing, verticalSpacing, 0);
-            VisualizeTree(node.Left, leftChildPosition, horizontalSpacing / value, node.Left.Threshold);
+            VisualizeTree(node.Left, leftChildPosition, horizontalSpacing / spacingDivisor, node.Left.Threshold);
             DrawLine(position, leftChildPosition);
             Vector3 textPosition;
 
@@ -126,7 +126,7 @@ public class TreeVisualizer : MonoBehaviour
         if (node.Right != null)
         {
             Vector3 rightChildPosition = position + new Vector3(horizontalSpacing, verticalSpacing, 0);
-            VisualizeTree(node.Right, rightChildPosition, horizontalSpacing / value, node.Right.Threshold);
+            VisualizeTree(node.Right, rightChildPosition, horizontalSpacing / spacingDivisor, node.Right.Threshold);
             DrawLine(position, rightChildPosition);
             if (node.Height <= 5)
             {
